@@ -38,22 +38,23 @@ public static class Player
     public static bool Tap(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        GameObject target = words.Length < 2 ? null : GameObject.Find(words[0]);
         if (line.Trim() == "Delete")
         {
             Input.Press(KeyCode.Delete);
         }
-        else if (words.Length < 2 || GameObject.Find(words[0]) == null)
+        else if (target == null)
         {
             Debug.Log("no object to tap: " + line);
         }
-        else if (GameObject.Find(words[0]).GetComponent<Button>()?.interactable != false)
+        else if (target.GetComponent<Button>()?.interactable != false)
         {
             object arg = null;
             if (words.Length > 2)
             {
                 arg = int.TryParse(words[2], out int number) ? number : GameObject.Find(words[2])?.GetComponent<Collider2D>();
             }
-            GameObject.Find(words[0]).SendMessage(words[1], arg);
+            target.SendMessage(words[1], arg);
         }
         return Frame();
     }
