@@ -50,8 +50,8 @@ public class ModeSelect : MonoBehaviour {
 
         // Pack one's counter is capped at 100, so a maxlevel of 37 shows "37/100".
         mode1.text = Mathf.Min(100, maxlevel)+"/100";
-		mode2.text = Mathf.Max(101, maxlevel) + "/200";
-		mode3.text = Mathf.Max(201, maxlevel) + "/300";
+		mode2.text = Mathf.Min(200, Mathf.Max(100, maxlevel)) + "/200";
+		mode3.text = Mathf.Min(300, Mathf.Max(200, maxlevel)) + "/300";
     }
 	
 	// Update is called once per frame

@@ -99,7 +99,13 @@ public class GameTests
             PlayerPrefs.SetInt(level.ToString(), 1);
         }
         Player.Tap("PlayBtn Play");
-        Assert.Equal(new[] { "37/100", "101/200", "201/300" }, new[] { Text("mode1"), Text("mode2"), Text("mode3") });
+        Assert.Equal(new[] { "37/100", "100/200", "200/300" }, new[] { Text("mode1"), Text("mode2"), Text("mode3") });
+        for (int level = 38; level <= 250; level++)
+        {
+            PlayerPrefs.SetInt(level.ToString(), 1);
+        }
+        Player.Load("ModeSelect");
+        Assert.Equal(new[] { "100/100", "200/200", "250/300" }, new[] { Text("mode1"), Text("mode2"), Text("mode3") });
 
         Player.Tap("ModeSelect ButtonClick 2");
         Assert.Equal(2, ModeSelect.mode);
