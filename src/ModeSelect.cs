@@ -37,7 +37,7 @@ public class ModeSelect : MonoBehaviour {
 				break;
 			}
 		}
-        if (((float)Screen.height / (float)Screen.width )< 1.5)
+        if (((float)Screen.height / Screen.width )< 1.5)
         {
             GameObject.Find("title").transform.localPosition = new Vector3(GameObject.Find("title").transform.localPosition.x, GameObject.Find("back").transform.localPosition.y, 0);
             GameObject.Find("mode1").transform.localScale = new Vector3(0.8f, 0.8f, 1.0f);

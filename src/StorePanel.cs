@@ -10,11 +10,11 @@ public class StorePanel : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // The 2.1 check must come first, because any screen over 2.1 also passes the 1.89 check.
-        if (((float)Screen.height / (float)Screen.width) > 2.1)
+        if (((float)Screen.height / Screen.width) > 2.1)
         {
             GameObject.Find("backButton").transform.position += new Vector3(80, 0, 0);
             GameObject.Find("coinIcon").transform.position += new Vector3(-80, 0, 0);
-        }else if(((float)Screen.height / (float)Screen.width) > 1.89)
+        }else if(((float)Screen.height / Screen.width) > 1.89)
         {
             GameObject.Find("backButton").transform.position += new Vector3(60, 0, 0);
             GameObject.Find("coinIcon").transform.position += new Vector3(-60, 0, 0);
